@@ -82,6 +82,7 @@ namespace InductorDim
             {
                 btnOK.Enabled = false;
                 errorProvider1.SetError(CoreSeries_combo, "Please, select a different Serie!");
+                PrimaryTN_textBox.Text = "";
                 SecondaryTN_textBox.Text = "";
                 Lgap_box.Text = "";
                 CurrentDensity_box.Text = "";
