@@ -27,7 +27,7 @@ namespace Bom_Schematic
             get { return m_category; }
         }
 
-        public DynamicCircuitPartInfo(string category, InfoProvider value, InfoProvider rating)
+        public DynamicCircuitPartInfo(string category, InfoProvider value, InfoProvider rating = null)
         {
             m_category = category;
             this.ValueProvider = value;
