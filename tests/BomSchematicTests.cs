@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Bom_Schematic;
@@ -23,16 +22,6 @@ namespace Tests
             };
         }
 
-        static object Invoke(object target, string method, params object[] args)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (m != null) return m.Invoke(target, args);
-            }
-            throw new MissingMethodException(method);
-        }
-
         [Fact]
         public void BomListsPartsInOrderAndRaisesClickOnRefWithName()
         {
@@ -40,7 +29,7 @@ namespace Tests
             {
                 bom.Parts = Parts();
                 bom.Show();
-                ListView list = InductorDimTests.Field<ListView>(bom, "m_list");
+                ListView list = UI.Field<ListView>(bom, "m_list");
                 Assert.Contains("T5 HO 54W", bom.Text);
                 Assert.Equal(3, list.Items.Count);
                 Assert.Equal(new[] { "R1", "Resistor", "100 kΩ", "" },
@@ -49,7 +38,7 @@ namespace Tests
                 object clicked = null;
                 bom.ClickOnRef += (sender, e) => clicked = sender;
                 Rectangle r = list.Items[1].Bounds;
-                Invoke(bom, "m_list_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + r.Height / 2, 0));
+                UI.Invoke(bom, "m_list_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + r.Height / 2, 0));
                 Assert.Equal("R1", clicked);
             }
         }
@@ -64,7 +53,7 @@ namespace Tests
                 view.Size = new Size(500, 400);
                 view.Show();
                 Application.DoEvents();
-                CircuitViewer viewer = InductorDimTests.Field<CircuitViewer>(view, "SchematicCtrl");
+                CircuitViewer viewer = UI.Field<CircuitViewer>(view, "SchematicCtrl");
 
                 viewer.Fit();
                 float fitted = viewer.Zoom;
@@ -74,10 +63,10 @@ namespace Tests
                 Assert.Equal(fitted * 1.5f, viewer.Zoom, 4);
 
                 view.HighLightPart("IC1");
-                Assert.Null(InductorDimTests.Field<ICircuitPart>(viewer, "ToHighLight"));
+                Assert.Null(UI.Field<ICircuitPart>(viewer, "ToHighLight"));
                 view.HighLightPart("R1");
-                Assert.Equal("R1", InductorDimTests.Field<ICircuitPart>(viewer, "ToHighLight").Name);
-                Assert.True(InductorDimTests.Field<System.Windows.Forms.Timer>(viewer, "m_blinkLabelTimer").Enabled);
+                Assert.Equal("R1", UI.Field<ICircuitPart>(viewer, "ToHighLight").Name);
+                Assert.True(UI.Field<System.Windows.Forms.Timer>(viewer, "m_blinkLabelTimer").Enabled);
             }
         }
 
@@ -93,7 +82,7 @@ namespace Tests
             {
                 using (SchematicView view = new SchematicView())
                 {
-                    Invoke(view, "OnHelpRequested", new HelpEventArgs(Point.Empty));
+                    UI.Invoke(view, "OnHelpRequested", new HelpEventArgs(Point.Empty));
                 }
                 for (int i = 0; i < 50 && new FileInfo(record).Length == 0; i++) Thread.Sleep(100);
                 string url = File.ReadAllText(record).Trim();

@@ -1,5 +1,3 @@
-using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 using InductorDim;
 using Xunit;
@@ -40,35 +38,19 @@ namespace Tests
             using (InductorForm form = new InductorForm(new InductorDesign(1.7, 0.269, 0.11, 100.0)))
             {
                 form.Show();
-                TextBox bmax = Field<TextBox>(form, "Bmax_box");
-                TextBox turns = Field<TextBox>(form, "PrimaryTN_textBox");
+                TextBox bmax = UI.Field<TextBox>(form, "Bmax_box");
+                TextBox turns = UI.Field<TextBox>(form, "PrimaryTN_textBox");
                 Assert.Equal("91", turns.Text);
 
-                bmax.Text = "400";
-                CancelEventArgs args = new CancelEventArgs();
-                typeof(InductorForm).GetMethod("Bmax_box_Validating", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form, new object[] { bmax, args });
-                Assert.True(args.Cancel);
+                Assert.False(UI.Enter(bmax, "400"));
 
                 // A loss budget and Bmax so low that no core qualifies leave no turn count on screen.
-                bmax.Text = "1";
-                Field<TextBox>(form, "Pcu_box").Text = "0.01";
-                typeof(InductorForm).GetMethod("On_Input_Validated", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form, new object[] { bmax, System.EventArgs.Empty });
+                UI.Field<TextBox>(form, "Pcu_box").Text = "0.01";
+                Assert.True(UI.Enter(bmax, "1"));
                 Assert.Null(form.Ind.Core);
                 Assert.Equal("", turns.Text);
-                Assert.False(Field<Button>(form, "btnOK").Enabled);
+                Assert.False(UI.Field<Button>(form, "btnOK").Enabled);
             }
-        }
-
-        internal static T Field<T>(object owner, string name)
-        {
-            for (System.Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new System.MissingFieldException(name);
         }
     }
 }

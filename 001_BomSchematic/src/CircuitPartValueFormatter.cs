@@ -9,7 +9,7 @@ namespace Bom_Schematic
             pico = 0,
             nano,
             micro,
-            milli,
+            milli, m = milli, mili = milli,
             unit,
             kilo,
             mega

@@ -116,7 +116,7 @@ namespace ProductDefinition
 		private int m_line_freq = 50;
 		private LineRangeValues m_lineRange;
 		
-		public enum LineRangeValues {euro, usa, wide};
+		public enum LineRangeValues {euro, usa, wide, European = euro, American = usa, AC230 = euro, AC115 = usa, EU = euro, USA = usa};
 		
 		private bool usePFC;
 		private bool useDimmer;

@@ -130,10 +130,8 @@ namespace InputStage
             CalculateSolutions();
             if (m_solList.Count == 0)
             {
-                // The exception is built but never thrown, so with no solutions the constructor
-                // just returns and m_currSol stays null.
-                new Exception("No solulitions found within the FilterBasedInputStageDesigner class");   
-                return;
+                // With no capacitor that works there is no design to offer.
+                throw new Exception("No solulitions found within the FilterBasedInputStageDesigner class");   
             }
 
             CalculateLimits();

@@ -30,6 +30,7 @@ namespace InputStage
         public void Load(System.Xml.XmlNode node)
         {
             m_pfc.Load(node);
+            m_vBus = new CVdc_BUS(m_pfc.Vout);
         }
         #endregion
 

@@ -12,7 +12,7 @@ namespace Lighting_Solution
         /// </summary>
         public enum SeriesE
         {
-            E12, E24, E48, E96
+            E12, E24, E48, E96, E24_small = E24
         }
         #endregion
 

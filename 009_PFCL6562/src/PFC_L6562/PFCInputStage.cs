@@ -1321,7 +1321,7 @@ namespace PFC_L6562
         protected virtual double VSource { get { return 13.5; } }
         protected virtual double RdsOn_HS { get { return 28.0; } }
         protected virtual double RdsOn_LS { get { return 15.0; } }
-        protected virtual double Idr_sink { get { return 0.8e6; } }
+        protected virtual double Idr_sink { get { return 0.8; } }
         public double Cd = 20.0e-12;
         protected virtual double Iov_th { get { return 40.0e-6; } }
 
