@@ -212,7 +212,7 @@ A matrix will be created of all solutions over the lValues and cValues
 
 		public Solution Solution ()
 		{
-			double fign = ign.f (m_inputs.m_lamp.CVign);
+			double fign = ign.f ((Voltage)m_inputs.m_lamp.CVign).value;
 
 			// Without preheat, ignition and run happen at one frequency. The lamp run voltage must
 			// match within the tolerance passed to similar.
@@ -262,10 +262,10 @@ A matrix will be created of all solutions over the lValues and cValues
 			Voltage vph = ph.vout (m_inputs.m_lamp.Iph);
 
 			if (vph.value <= m_inputs.m_lamp.maxVph) {
-				double fph = ph.f (m_inputs.m_lamp.Iph, vph);
+				double fph = ph.f ((Current)m_inputs.m_lamp.Iph, vph).value;
 
 				if (fph <= m_inputs.m_ballastFreq.m_max) {
-					double fign = ign.f (m_inputs.m_lamp.Vign);
+					double fign = ign.f ((Voltage)m_inputs.m_lamp.Vign).value;
 
 				if (m_inputs.m_ballastFreq.m_min <= fign
 				    && fign + 5000 < fph)
@@ -282,7 +282,7 @@ A matrix will be created of all solutions over the lValues and cValues
 							return null;
 					}
 					else {
-						frun = run.f (m_inputs.m_lamp.Vrun);
+						frun = run.f ((Voltage)m_inputs.m_lamp.Vrun).value;
 						// LE_fIgn caps the run frequency at fign. Any other constraint caps it at
 						// the ballast maximum.
 						double max = m_fRun_constrain == fRun_Constrain.LE_fIgn

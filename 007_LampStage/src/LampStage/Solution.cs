@@ -118,7 +118,7 @@ namespace LampStage {
             k *= k;
             double fsq = f * f;
             // The result is infinite when 4π²f²LC = 1, meaning f is exactly at resonance.
-            return 4.0 * v / (Math.PI * Math.Abs(1.0 - 4.0 * l * c * k * fsq));
+            return 4.0 * v / (Math.PI * Math.Abs(1.0 - l * c * k * fsq));
         }
 
         public static double v_lrc(double f, double v, double r, double l, double c) {

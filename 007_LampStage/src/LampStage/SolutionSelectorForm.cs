@@ -180,7 +180,7 @@ namespace LampStage
           }
           
           
-          l = m_htmlControl.Document.GetElementById(Cell_id(m_mtx.SelectedPos));
+          l = matrix.GetElementById(Cell_id(m_mtx.SelectedPos));
           l.ScrollIntoView(false);
 
           ShowSolutionData(m_mtx.Recommended);
