@@ -3,5 +3,5 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build LumenBallastStudio.sln -nologo -v q
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Tests.dll -noshadow -parallel none "$@"
+# The runner is copied beside the tests (tests/Tests.csproj), where the engines find their content.
+xvfb-run -a -s "-screen 0 1280x1024x24" mono tests/bin/xunit.console.exe tests/bin/Tests.dll -noshadow -parallel none "$@"

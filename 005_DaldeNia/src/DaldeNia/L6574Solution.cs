@@ -336,7 +336,7 @@ namespace DaldeNia
         {
             m_parts[ "L" ]          = new DynamicCircuitPartInfo
                                         (   "Inductor"
-                                        ,   () => CircuitPartValueFormatter.FormatValue(m_subCircuit.theSolution.L, CircuitPartValueFormatter.scale.nano, "H")
+                                        ,   () => CircuitPartValueFormatter.FormatValue(m_subCircuit.theSolution.L, CircuitPartValueFormatter.scale.milli, "H")
                                         ,   () => m_subCircuit.InductorDesign.ToString() 
                                         );
             m_parts[ "C" ]          = new DynamicCircuitPartInfo

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using FormsServices;
 using PMos;
-using Utility;
 
 namespace  L6574_net
 {
