@@ -45,7 +45,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The control added right after the label with this caption, in its row of the table.
+        /// The value control in the table row of the label with this caption.
         /// </summary>
         public static T Beside<T>(Control root, string caption) where T : Control
         {
@@ -53,7 +53,7 @@ namespace Tests
             {
                 TableLayoutPanel table = c.Parent as TableLayoutPanel;
                 if (table != null && c is Label && c.Text == caption)
-                    return (T)table.Controls[table.Controls.IndexOf(c) + 1];
+                    return (T)table.GetControlFromPosition(1, table.GetRow(c));
                 T found = Beside<T>(c, caption);
                 if (found != null) return found;
             }

@@ -150,14 +150,12 @@ namespace PFC_L6562
             label.Text = caption;
             label.AutoSize = true;
             label.Anchor = AnchorStyles.Left;
-            m_table.Controls.Add(label);
-            m_table.Controls.Add(value);
-            if (unit == null)
-            {
-                unit = new Label();
-                unit.AutoSize = true;
-            }
-            m_table.Controls.Add(unit);
+            // Each control has its own cell, so a hidden one does not shift the others.
+            int row = m_table.RowCount++;
+            m_table.Controls.Add(label, 0, row);
+            m_table.Controls.Add(value, 1, row);
+            if (unit != null)
+                m_table.Controls.Add(unit, 2, row);
         }
 
         TextBox AddOutput(Label label, string caption, string unit, Func<double> value)
