@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -30,6 +31,25 @@ namespace Tests
                 if (m != null) return m.Invoke(target, args);
             }
             throw new MissingMethodException(method);
+        }
+
+        /// <summary>
+        /// Answers the next dialog of type T that the code under test shows modally: the answer
+        /// runs on it, then it closes with OK.
+        /// </summary>
+        public static void AnswerModal<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                answer(form);
+                form.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
         }
 
         /// <summary>
