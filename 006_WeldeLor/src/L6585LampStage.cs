@@ -1,15 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using ParameterBase;
 using Lighting_Solution;
-using ST_Lamp_Stages_Solution;
 
 namespace WeldeLor
 {
 	public class L6585ProtectionsCircuit : ICloneable
 	{
-		public enum EOL_Sensitivity {narrow, wide}
+		public enum EOL_Sensitivity {narrow, wide, EasyWindow = narrow, LargeWindow = wide}
 		public class Inputs : ICloneable
 		{
 			private L6585ProtectionsCircuit m_designer;

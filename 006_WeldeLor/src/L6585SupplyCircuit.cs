@@ -1,7 +1,5 @@
 using System;
-using ParameterBase;
 using Lighting_Solution;
-using ST_Lamp_Stages_Solution;
 
 namespace WeldeLor
 {
