@@ -8,6 +8,7 @@ namespace SolbeVel
 {
     class SolbeVel
     {
+        internal const string RegistrationPage = "http://www.vendor.example/registration?page=welcome";
         
         [STAThread]
         static void Main(string[] args)
@@ -25,13 +26,13 @@ namespace SolbeVel
                         case "-open":
                         case "-opendlg":
                             // Open Solution only
-                            LightingSolution.OpenSolution();
+                            LightingSolution.OpenSolution(null);
                             return;
                         case "-r":
                         case "-reg":
                         case "-register":
                             // Open Web Site Registration
-                            Process.Start("http://www.vendor.example/registration?page=welcome");
+                            Process.Start(RegistrationPage);
                             return;
                         default:
                             // check for file name given

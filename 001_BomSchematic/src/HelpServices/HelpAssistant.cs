@@ -51,6 +51,7 @@ namespace HelpServices
             splash.FormBorderStyle = FormBorderStyle.None;
             splash.StartPosition = FormStartPosition.CenterScreen;
             splash.ShowInTaskbar = false;
+            splash.TopMost = true;
             splash.Size = new Size(360, 120);
             splash.BackColor = Color.White;
             Label title = new Label();
