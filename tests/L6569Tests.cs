@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -67,14 +66,7 @@ namespace Tests
         [Fact]
         public void SavedSolutionReopensWithSameDesign()
         {
-            L6569Solution sol = new L6569Solution(L6574Tests.Example("example-L6569-Euro.sld"));
-            string file = Path.GetTempFileName();
-            Assert.True(sol.SaveToFile(file));
-
-            L6569Solution again = new L6569Solution(file);
-
-            Assert.Equal(sol.Save().SelectSingleNode("DesignData").OuterXml, again.Save().SelectSingleNode("DesignData").OuterXml);
-            Assert.Equal(L6574Tests.Value(sol, "Cblk1"), L6574Tests.Value(again, "Cblk1"));
+            L6574Tests.SavedReopensSame(file => new L6569Solution(file), "example-L6569-Euro.sld", "Cblk1");
         }
 
         [Fact]

@@ -61,18 +61,27 @@ namespace Tests
             Assert.True(sol.Dirty == false && sol.iInputStage is IHasInductor && sol.iLampStage is ILampStage);
         }
 
-        [Fact]
-        public void SavedSolutionReopensWithSameDesign()
+        /// <summary>
+        /// Saves the example's solution and opens the file again: the design data and a part value
+        /// come back the same.
+        /// </summary>
+        internal static void SavedReopensSame(Func<string, LightingSolution> open, string example, string part)
         {
-            LightingSolution sol = new L6574Solution(Example("example-L6574.sld"));
+            LightingSolution sol = open(Example(example));
             string file = Path.GetTempFileName();
             Assert.True(sol.SaveToFile(file));
 
-            LightingSolution again = new L6574Solution(file);
+            LightingSolution again = open(file);
 
-            Assert.Equal("L6574.exe", LightingSolution.GetSolutionEngine(file));
+            Assert.Equal(sol.Engine, LightingSolution.GetSolutionEngine(file));
             Assert.Equal(sol.Save().SelectSingleNode("DesignData").OuterXml, again.Save().SelectSingleNode("DesignData").OuterXml);
-            Assert.Equal(Value(sol, "L"), Value(again, "L"));
+            Assert.Equal(Value(sol, part), Value(again, part));
+        }
+
+        [Fact]
+        public void SavedSolutionReopensWithSameDesign()
+        {
+            SavedReopensSame(file => new L6574Solution(file), "example-L6574.sld", "L");
         }
 
         [Fact]

@@ -63,14 +63,7 @@ namespace Tests
         [Fact]
         public void SavedSolutionReopensWithSameDesign()
         {
-            L6585DSolution sol = new L6585DSolution(L6574Tests.Example("example-L6585.sld"));
-            string file = Path.GetTempFileName();
-            Assert.True(sol.SaveToFile(file));
-
-            L6585DSolution again = new L6585DSolution(file);
-
-            Assert.Equal(sol.Save().SelectSingleNode("DesignData").OuterXml, again.Save().SelectSingleNode("DesignData").OuterXml);
-            Assert.Equal(L6574Tests.Value(sol, "Rrun"), L6574Tests.Value(again, "Rrun"));
+            L6574Tests.SavedReopensSame(file => new L6585DSolution(file), "example-L6585.sld", "Rrun");
         }
 
         [Fact]
