@@ -90,7 +90,6 @@ namespace GainPlot
         public void Clear()
         {
             m_surface.Clear();
-            m_surface.Refresh();
         }
 
         public void SetAxis(double xmin, double xmax, double ymin, double ymax)
@@ -132,7 +131,6 @@ namespace GainPlot
             m_surface.YAxis1.WorldMin = m_ymin;
             m_surface.YAxis1.WorldMax = m_ymax;
             m_surface.Legend = new Legend();
-            m_surface.Refresh();
         }
     }
 }
