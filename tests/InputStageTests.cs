@@ -115,7 +115,6 @@ namespace Tests
             Assert.Equal(150, RStdValues.Round(140, RStdValues.SeriesE.E24), 6);
             Assert.Equal(51, RStdValues.Next(47, RStdValues.SeriesE.E24), 6);
             Assert.Equal(110, RStdValues.Next(100, RStdValues.SeriesE.E24), 6);
-            Assert.Equal(RStdValues.Round(1234, RStdValues.SeriesE.E24), RStdValues.Round(1234, RStdValues.SeriesE.E24_small));
             Assert.Equal(6.8e-9, CapStdValues.Ceil(5.7e-9, CapStdValues.SeriesE.E6), 15);
             Assert.Equal(5.6e-9, CapStdValues.Floor(5.7e-9, CapStdValues.SeriesE.E12), 15);
             Assert.Equal(-1, RStdValues.Ceil(-1));

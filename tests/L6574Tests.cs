@@ -85,19 +85,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ClipboardSpecStartsUntitledSolution()
-        {
-            Clipboard.SetText("<BallstSpec Line=\"Euro\" PFC=\"true\"><Lamp Name=\"T5 HO 54W\" Power=\"54\" Vrun=\"167\" Iph=\"0.5\" maxVph=\"300\" Vign=\"600\" CVign=\"900\"/><Tag>x</Tag></BallstSpec>");
-
-            LightingSolution sol = Start(new Program(), "tryFromClipboard");
-
-            Assert.Null(sol.FileName);
-            Assert.True(sol.Dirty);
-            Assert.Equal("T5 HO 54W", sol.theProduct.Lamp.Name);
-            Assert.Equal("L6574.exe", sol.Save().Attributes["Engine"].Value);
-        }
-
-        [Fact]
         public void NonPfcSpecAndNonXmlFileAreRefused()
         {
             string file = Path.GetTempFileName();

@@ -28,14 +28,17 @@ namespace Tests
             Clipboard.SetText(spec);
 
             MainProcContext[] engines = { new NormeLio.Program(), new DaldeNia.Program(), new WeldeLor.Program() };
-            foreach (MainProcContext engine in engines)
+            string[] exeNames = { "L6569.exe", "L6574.exe", "L6585.exe" };
+            for (int i = 0; i < engines.Length; i++)
             {
-                LightingSolution sol = L6574Tests.Start(engine, "tryFromClipboard");
+                LightingSolution sol = L6574Tests.Start(engines[i], "tryFromClipboard");
                 Assert.Equal("T5 HO 54W", sol.theProduct.Lamp.Name);
                 Assert.Equal(167, sol.theProduct.Lamp.Vrun);
                 Assert.True(sol.theProduct.UsePFC);
                 Assert.Null(sol.FileName);
+                Assert.True(sol.Dirty);
                 Assert.NotEmpty(sol.BomItems);
+                Assert.Equal(exeNames[i], sol.Save().Attributes["Engine"].Value);
             }
         }
     }

@@ -8,7 +8,6 @@ namespace SolbeVel
 {
     class SolbeVel
     {
-        internal const string RegistrationPage = "http://www.vendor.example/registration?page=welcome";
         
         [STAThread]
         static void Main(string[] args)
@@ -32,7 +31,7 @@ namespace SolbeVel
                         case "-reg":
                         case "-register":
                             // Open Web Site Registration
-                            Process.Start(RegistrationPage);
+                            Process.Start("http://www.vendor.example/registration?page=welcome");
                             return;
                         default:
                             // check for file name given

@@ -67,7 +67,6 @@ namespace Swf_Loader
             buttons.Controls.AddRange(new Control[] {
                 Button("New design", delegate { NewDesign(); }),
                 Button("Open solution", delegate { LightingSolution.OpenSolution(null); }),
-                Button("Register", delegate { Process.Start(SolbeVel.SolbeVel.RegistrationPage); }),
                 Button("Help", delegate { OnHelpRequested(new HelpEventArgs(System.Drawing.Point.Empty)); }),
                 Button("About", delegate { HelpAssistant.ShowAbout(); }),
                 Button("Exit", delegate { Close(); }) });
