@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Bom_Schematic;
@@ -68,6 +69,38 @@ namespace Tests
                 Assert.Equal("R1", UI.Field<ICircuitPart>(viewer, "ToHighLight").Name);
                 Assert.True(UI.Field<System.Windows.Forms.Timer>(viewer, "m_blinkLabelTimer").Enabled);
             }
+        }
+
+        [Fact]
+        public void ZoomedSchematicIsDrawnAtZoomSizeAndSelectionWithoutAreaStaysWhereDrawn()
+        {
+            using (CircuitViewer viewer = new CircuitViewer())
+            using (Bitmap image = new Bitmap(100, 80))
+            using (Bitmap screen = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(image)) g.Clear(Color.Black);
+                viewer.Size = screen.Size;
+                viewer.Schematic = image;
+                viewer.Parts = new List<ICircuitPart>();
+                viewer.ZoomArround(true, new Point(10, 10));
+                using (Graphics g = Graphics.FromImage(screen))
+                {
+                    g.Clear(Color.White);
+                    UI.Invoke(viewer, "Draw", g);
+                }
+                int black = 0;
+                for (int x = 0; x < screen.Width; x++)
+                    if (screen.GetPixel(x, 150).R < 128) black++;
+                Assert.InRange(black, 148, 152);
+            }
+
+            // With no valid area set, the drawn rectangle is kept as it is, only its aspect fitted.
+            Type selectorType = typeof(CircuitViewer).Assembly.GetType("Bom_Schematic.RectSelector");
+            object selector = Activator.CreateInstance(selectorType, new object[] { null });
+            selectorType.GetProperty("AspectRatio").SetValue(selector, 2.0);
+            selectorType.GetField("m_startPt", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(selector, new Point(50, 40));
+            selectorType.GetField("m_curPt", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(selector, new Point(150, 90));
+            Assert.Equal(new Rectangle(50, 40, 100, 50), selectorType.GetProperty("Rect").GetValue(selector));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System.Xml;
 using InductorDim;
 using Xunit;
 
@@ -30,6 +31,14 @@ namespace Tests
             Assert.False(design.AutoSelection);
             Assert.Same(big, design.Core);
             Assert.Equal((int)(1E06 * 1.7 * 0.269 / (250 * big.Ae)), design.N1);
+
+            // A manual design with no core saves without one.
+            design.Core = null;
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<DesignData/>");
+            design.Save(doc.DocumentElement);
+            Assert.Equal("false", doc.SelectSingleNode("//InductorDesign/@AutoSelection").Value);
+            Assert.Null(doc.SelectSingleNode("//InductorDesign/@Core"));
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Tests
             Assert.Equal(18e-6, pfc.Cout, 9);
             Assert.Equal(1.91e-3, pfc.LBoost, 6);
             Assert.Equal("E20/10/6", pfc.Inductor.Core.Name);
-            Assert.Equal(1.6, pfc.Rs);
+            Assert.Equal(2.4, pfc.Rs, 9);
             Assert.False(pfc.IsNullPMOSSelected());
             Assert.Contains(pfc.Q, PmosDB.SortedPMos);
             Assert.Contains("Tj=", pfc.PMosRating);
@@ -69,6 +69,49 @@ namespace Tests
         }
 
         [Fact]
+        public void PfcLoadedFromXmlFallsBackToAutomaticDeviceForUnknownName()
+        {
+            PFCInputStage big = new PFCInputStage(185, 265, 50, 400, 150);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<DesignData/>");
+            big.Save(doc.DocumentElement);
+            XmlElement selection = (XmlElement)doc.SelectSingleNode("//PMOS_Selection");
+            selection.SetAttribute("AutoSelectPMOS", "false");
+            selection.SetAttribute("PMOS", "NOT-IN-CATALOGUE");
+
+            PFCInputStage loaded = new PFCInputStage(doc.DocumentElement);
+
+            Assert.Same(big.Q, loaded.Q);
+            Assert.Equal(big.LBoost, loaded.LBoost);
+            Assert.Equal(big.Inductor.Core.Name, loaded.Inductor.Core.Name);
+
+            // A device chosen by hand before the load is not kept either.
+            loaded.AutoSelectPMOS = false;
+            loaded.Q = PmosDB.SortedPMos.Find(p => p != big.Q);
+            loaded.Load(doc.DocumentElement);
+            Assert.Same(big.Q, loaded.Q);
+        }
+
+        [Fact]
+        public void PfcRefinementUndoRestoresOnlyItsOwnStage()
+        {
+            PFCBasedInputStage stage = new PFCBasedInputStage(CProduct.LineRangeValues.euro, 38);
+            PFCBasedInputStage other = new PFCBasedInputStage(CProduct.LineRangeValues.euro, 38);
+            PFCInputStage before = UI.Field<PFCInputStage>(stage, "m_pfc");
+            CVdc_BUS otherBus = ((IInputStage)other).VBus;
+
+            // A refinement that keeps the output voltage can still be undone.
+            UI.AnswerModal<RefinementsForm>(form => form.pfc.ReqFswMin = form.pfc.ReqFswMin + 5000);
+            Assert.True(stage.Refinement());
+            Assert.NotSame(before, UI.Field<PFCInputStage>(stage, "m_pfc"));
+            stage.UndoRefinement();
+            Assert.Same(before, UI.Field<PFCInputStage>(stage, "m_pfc"));
+
+            other.UndoRefinement();
+            Assert.Same(otherBus, ((IInputStage)other).VBus);
+        }
+
+        [Fact]
         public void MainsFilterGivesCapacitorAndBusForBothLines()
         {
             FilterBasedInputStage euro = new FilterBasedInputStage(CProduct.LineRangeValues.euro, 36);
@@ -79,6 +122,13 @@ namespace Tests
             Assert.Equal(50e-6, usa.Cblock, 9);
             Assert.InRange(usa.Vdc, 265, 275);
             Assert.Equal(60, usa.LineFreq);
+
+            FilterBasedInputStage custom = new FilterBasedInputStage(CProduct.LineRangeValues.euro, 36, new[] { 20e-6 });
+            Assert.Single(custom.Solutions);
+            Assert.Equal(20e-6, custom.Cblock, 9);
+            Assert.Equal(custom.Vripple, custom.ReqVr);
+
+            Assert.Equal("4.7 μF", new SimpleInputStage(CProduct.LineRangeValues.euro)["Cout"].Value);
         }
 
         [Fact]
@@ -118,6 +168,9 @@ namespace Tests
             Assert.Equal(6.8e-9, CapStdValues.Ceil(5.7e-9, CapStdValues.SeriesE.E6), 15);
             Assert.Equal(5.6e-9, CapStdValues.Floor(5.7e-9, CapStdValues.SeriesE.E12), 15);
             Assert.Equal(-1, RStdValues.Ceil(-1));
+            // An exact series value stays on its entry at any decade.
+            Assert.Equal(6.8e-9, CapStdValues.Ceil(6.8e-9), 15);
+            Assert.Equal(4.7e-9, CapStdValues.Floor(4.7e-9), 15);
         }
 
         [Fact]

@@ -70,6 +70,20 @@ namespace Tests
         }
 
         [Fact]
+        public void SupplyDesignerCloneRecalculatesItsOwnParts()
+        {
+            L6569SupplyDesigner designer = new L6569SupplyDesigner(50e3, 400, 0.6);
+            double cvcc = designer.Cvcc;
+            L6569SupplyDesigner clone = (L6569SupplyDesigner)designer.Clone();
+
+            clone.InputFswRun = 20e3;
+
+            Assert.Equal(new L6569SupplyDesigner(20e3, 400, 0.6).Cvcc, clone.Cvcc);
+            Assert.NotEqual(cvcc, clone.Cvcc);
+            Assert.Equal(cvcc, designer.Cvcc);
+        }
+
+        [Fact]
         public void WideLineWithoutPfcIsUnsupported()
         {
             Assert.Throws<UnsupportedSolution>(() => new L6569Solution(Spec("Wide", false, true)));

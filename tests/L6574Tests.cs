@@ -85,6 +85,21 @@ namespace Tests
         }
 
         [Fact]
+        public void RefinementWarnsWhenChosenDeviceHasNoOperatingPoint()
+        {
+            L6574Solution sol = new L6574Solution(Example("example-L6574.sld"));
+            using (L6574_net.L6574net_RefinementsForm form = new L6574_net.L6574net_RefinementsForm(UI.Field<L6574_net.L6574net>(sol, "m_theL6574net")))
+            {
+                form.Show();
+                UI.Field<CheckBox>(form, "chkAutoSelect").Checked = false;
+
+                Assert.True(UI.Enter(UI.Field<TextBox>(form, "txtTa"), "129"));
+
+                Assert.StartsWith("Selected device is not suitable.", UI.Field<ErrorProvider>(form, "errorProvider1").GetError(UI.Field<Label>(form, "labelPmos")));
+            }
+        }
+
+        [Fact]
         public void NonPfcSpecAndNonXmlFileAreRefused()
         {
             string file = Path.GetTempFileName();

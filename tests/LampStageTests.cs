@@ -100,6 +100,20 @@ namespace Tests
             LampStageRunSim sim = stage.Simulation;
             Assert.InRange(sim.vCb.Average(), 190, 210);
             Assert.True(stage.Iq_rms > 0);
+
+            // With its default settings the simulation keeps the same two periods.
+            LampStageRunSim defaults = new LampStageRunSim();
+            defaults.campioni_x_Periodo = sim.campioni_x_Periodo;
+            defaults.R = sim.R;
+            defaults.L = sim.L;
+            defaults.C = sim.C;
+            defaults.Cblock = sim.Cblock;
+            defaults.Csnub = sim.Csnub;
+            defaults.Vpk = sim.Vpk;
+            defaults.Frequenza = sim.Frequenza;
+            defaults.Run();
+            Assert.Equal(sim.iL.Count, defaults.iL.Count);
+            Assert.Equal(sim.iL_pk, defaults.iL_pk, 9);
         }
 
         [Fact]

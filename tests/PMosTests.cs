@@ -29,5 +29,14 @@ namespace Tests
             // The heat sink that holds the junction at the found temperature is no sink at all.
             Assert.Equal(part.Rtja - part.Rtjc, part.Rtca_max(Ta, Pq_r, Iq_rms, tj), 6);
         }
+
+        [Fact]
+        public void SuggestedGateResistorsGiveTheAskedSwitchingTimes()
+        {
+            PMOS part = PmosDB.SortedPMos.Find(p => p.Name == "STP4NK60Z");
+
+            Assert.Equal(200e-9, part.TurnOn_time(part.RturnOn_Sugg(200e-9, 13.5, 28), 13.5, 28), 15);
+            Assert.Equal(200e-9, part.TurnOff_time(part.RturnOff_Sugg(200e-9, 13.5, 15), 13.5, 15), 15);
+        }
     }
 }

@@ -36,7 +36,8 @@ namespace Bom_Schematic {
 			m_sf.Alignment= StringAlignment.Near;
 			m_sf.LineAlignment = StringAlignment.Near;
 
-			m_blinkLabelTimer = new Timer();
+			components = new System.ComponentModel.Container();
+			m_blinkLabelTimer = new Timer(components);
 			m_blinkLabelTimer.Tick+=new EventHandler(t_Tick);
 			m_blinkLabelTimer.Interval = 200;
 
@@ -228,7 +229,6 @@ namespace Bom_Schematic {
 		private void Draw(Graphics g) {
 			if(Schematic != null) {
 				g.PageUnit = GraphicsUnit.Display;
-				g.PageScale = Zoom;
 
 				PointF Eps = Offset;
 				Eps.X -= ViewOrg.X; Eps.Y -= ViewOrg.Y;

@@ -112,6 +112,10 @@ namespace Bom_Schematic
                 r.X = r_real.X - ((r.Width - r_real.Width) / 2);
                 r.Y = r_real.Y - ((r.Height - r_real.Height) / 2);
                 // 保持比例的边缘不在可用区域内的修正
+                if (ValidRect.IsEmpty)
+                {
+                    return r;
+                }
                 if (r.Left < ValidRect.Left)
                 {
                     r.X = ValidRect.Left;

@@ -166,8 +166,9 @@ namespace InductorDim
 			inductorElement.SetAttribute("Bmax", XmlConvert.ToString(m_Bmax));
 			inductorElement.SetAttribute(nameof(AutoSelection), XmlConvert.ToString(m_AutoSelection));
 			inductorElement.SetAttribute(nameof(Serie), Serie);
-			// The core name is written only in manual mode; in auto mode it is recomputed on load.
-			if (!m_AutoSelection)
+			// The core name is written only in manual mode with a core; otherwise it is recomputed on
+			// load.
+			if (!m_AutoSelection && Core != null)
 			inductorElement.SetAttribute(nameof(Core), Core.Name);
 			rootElement.AppendChild(inductorElement);
 		}

@@ -474,6 +474,7 @@ namespace NormeLio
 
 				RaisePartsChanged();
 			}
+			frm.Dispose();
 		}
 
 		void DesignInputStageInductor()
@@ -488,6 +489,7 @@ namespace NormeLio
 				m_pfc.Inductor = frm.Ind;
 				RaisePartsChanged();
 			}
+			frm.Dispose();
 		}
 
 		void RefineInputStage()
@@ -510,6 +512,7 @@ namespace NormeLio
 						// are refreshed.
 						UpdateStages(_pfc.Vout != m_pfc.Vout);
 					}
+					frm.Dispose();
 				}
 				else if (m_inputFilter != null)
 				{
@@ -519,6 +522,7 @@ namespace NormeLio
 						m_inputFilter = frm.Designer;
 						UpdateStages(_filter.Vdc != m_inputFilter.Vdc);
 					}
+					frm.Dispose();
 				}
 			}
 			catch

@@ -10,7 +10,10 @@ namespace NormeLio
 
         public object Clone()
         {
-            return this.MemberwiseClone();
+            L6569SupplyDesigner clone = (L6569SupplyDesigner)this.MemberwiseClone();
+            // The delegate is bound again to the clone, so its setters recalculate its own parts.
+            clone.UpdateParts = (UpdatePartsMethod)Delegate.CreateDelegate(typeof(UpdatePartsMethod), clone, UpdateParts.Method);
+            return clone;
         }
 
         #endregion

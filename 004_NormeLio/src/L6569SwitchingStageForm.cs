@@ -394,9 +394,10 @@ namespace NormeLio
     /// <param name="e">Event Parameter</param>
     private void txtTa_Validating(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        // Ta is capped by the current TjMax, and TjMax must be at least Ta + 0.1. Each bound reads
-        // the other field's stored value.
-        TxtValidating(sender,e,25d,TjMax, "an Ambient Temperature","°C");
+        // Ta is rounded to a whole degree, so it is capped by the whole degree at least 0.1 below
+        // the current TjMax, and TjMax must be at least Ta + 0.1. Each bound reads the other
+        // field's stored value.
+        TxtValidating(sender,e,25d,Math.Floor(TjMax-0.1), "an Ambient Temperature","°C");
     }
 
     /// <summary>

@@ -499,9 +499,10 @@ namespace WeldeLor
     #region txtTa_Validated
     private void txtTa_Validating(object sender, CancelEventArgs e)
     {
-      // Ta and TjMax bound each other: Ta must lie in 25..TjMax and TjMax in Ta+0.1..150. For
-      // example, with Ta 40, TjMax is accepted from 40.1 to 150.
-      TxtValidating(sender, e, 25, TjMax, "an Ambient Temperature", "°C");
+      // Ta and TjMax bound each other: Ta, rounded to a whole degree, must lie in 25 up to the
+      // whole degree at least 0.1 below TjMax, and TjMax in Ta+0.1..150. For example, with Ta 40,
+      // TjMax is accepted from 40.1 to 150.
+      TxtValidating(sender, e, 25, Math.Floor(TjMax - 0.1), "an Ambient Temperature", "°C");
     }
 
     private void txtTa_Validated(object sender, EventArgs e)

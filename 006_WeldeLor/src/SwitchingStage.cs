@@ -104,7 +104,7 @@ namespace WeldeLor
 					if (pMos != null)
 						m_Q = pMos;
 					else
-						SelectPMOS();
+						inputs.AutoSelectPMOS = true;
 				}
 			}
 		}

@@ -104,9 +104,9 @@ namespace LightingExplorer
 
         void MainFrame_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Only a close started by the user prompts; any other close reason passes through
-            // unchanged.
-            if (theSolution.Dirty && e.CloseReason == CloseReason.UserClosing)
+            // A close started by the user, or by File > Exit, prompts; any other close reason
+            // passes through unchanged.
+            if (theSolution.Dirty && (e.CloseReason == CloseReason.UserClosing || e.CloseReason == CloseReason.ApplicationExitCall))
             {
                 switch (MessageBox.Show("Do you want to save the solution?", Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
 	            {
@@ -572,9 +572,9 @@ namespace LightingExplorer
                 // 2. open the document
                 else if (Uri.TryCreate(strInfoFile, UriKind.RelativeOrAbsolute, out uriToOpen))
                 {
-                    // File URIs open in an internal browser child window. Any other URI is handed
-                    // to the system default browser.
-                    if (uriToOpen.IsFile)
+                    // File URIs and relative paths open in an internal browser child window. Any
+                    // other URI is handed to the system default browser.
+                    if (!uriToOpen.IsAbsoluteUri || uriToOpen.IsFile)
                     {
                         LightingAssistantHtmlBrowser.HtmlBrowser browser = new LightingAssistantHtmlBrowser.HtmlBrowser();
                         browser.MdiParent = this;

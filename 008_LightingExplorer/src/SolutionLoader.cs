@@ -121,7 +121,7 @@ namespace LightingExplorer {
                             }
                             else { 
                                 XmlAttributeCollection atts = docItemEl.Attributes;
-                                string text = atts["Text"].InnerXml;
+                                string text = atts["Text"].Value;
                                 XmlAttribute docTypeAtt = atts["DocType"];
                                 Image image = null;
                                 // Only the DocType values HTML and PDF get an icon. Any other
@@ -133,7 +133,7 @@ namespace LightingExplorer {
                                     }
                                 }
                                 // Relative links resolve against the loaded file's base URI.
-                                Uri itemUri = new Uri(baseUri, atts["href"].InnerXml);
+                                Uri itemUri = new Uri(baseUri, atts["href"].Value);
                                 string href = itemUri.ToString();
                                 docTypeAtt = atts["ToolTipText"];
                                 string toolTip;
@@ -141,7 +141,7 @@ namespace LightingExplorer {
                                 if (docTypeAtt == null || docTypeAtt.InnerXml == string.Empty) {
                                     toolTip = text;
                                 } else {
-                                    toolTip = docTypeAtt.InnerXml;
+                                    toolTip = docTypeAtt.Value;
                                 }
                                 docs.Add(
                                     new DocItem(

@@ -113,7 +113,7 @@ namespace PMos
     /// </summary>
     public double RturnOn_Sugg(double TturnOn, double Vs, double RdsOn_hs)
     {
-      double a = 1000.0 * TturnOn * (Vgsp - Vs);
+      double a = 1e12 * TturnOn * (Vgsp - Vs);
       double b = Ciss_min * (Vgsp - Vs) * Math.Log(Vs / (Vs - Vgsp)) + 1000.0 * (Q1 - Q2);
       double y = a / b - RdsOn_hs;
       return (y <= 0.0) ? 1 : y;

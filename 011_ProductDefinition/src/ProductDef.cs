@@ -223,7 +223,7 @@ namespace ProductDefinition
 			double lampVrun = Vrun != null && Vrun.InnerXml != string.Empty ? XmlConvert.ToDouble(Vrun.InnerXml) : double.NaN;
 
 			// Name and Power are required, unlike the other lamp ratings.
-			m_lamp = new CLamp(lampProps["Name"].InnerXml, lampMaxVph, lampIph, lampVign, lampCVign, 
+			m_lamp = new CLamp(lampProps["Name"].Value, lampMaxVph, lampIph, lampVign, lampCVign, 
 				lampVrun, XmlConvert.ToDouble(lampProps["Power"].InnerXml));
 			
 			XmlNode TagNode = ballastSpec.SelectSingleNode("Tag");

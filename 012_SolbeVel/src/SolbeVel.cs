@@ -12,7 +12,7 @@ namespace SolbeVel
         [STAThread]
         static void Main(string[] args)
         {
-            // Any failure is swallowed, so the process exits silently.
+            // Any failure ends in a single message box.
             try
             {
                 // Only a single argument is treated as a switch or file path; zero or several
@@ -50,8 +50,9 @@ namespace SolbeVel
                 // Show Main GUI Loader
                 ShowMainGUI();
             }
-            catch
+            catch (Exception e)
             {
+                MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         

@@ -150,6 +150,7 @@ namespace InputStage
             // swallows any exception.
             LoadDouble(xmlInput.Attributes["Vdc"], ref m_ReqVdc);
             ApprossimateVdc();
+            m_ReqVr = m_currSol.Vr;
         }
 
         private static void LoadDouble(XmlAttribute attr, ref double var)
@@ -231,9 +232,15 @@ namespace InputStage
         
         public FilterBasedInputStage(ProductDefinition.CProduct.LineRangeValues lineRange, double Pout, double[] Cset):this(lineRange, Pout)
         {
-            // Runs after the chained constructor, so the solutions are already built from the
-            // default set and this set is not used for them.
+            // Runs after the chained constructor, so the solutions, limits and selection are
+            // built again from this set.
             m_CSet = Cset;
+            CalculateSolutions();
+            if (m_solList.Count == 0)
+                throw new Exception("No solulitions found within the FilterBasedInputStageDesigner class");
+            CalculateLimits();
+            ApprossimateVdc();
+            m_ReqVr = m_currSol.Vr;
         }
 
 

@@ -11,10 +11,9 @@ namespace InputStage
 
         private PFC_L6562.PFCInputStage m_pfc = null;
         /// <summary>
-        /// Static, so the undo snapshot is shared by every instance of this class, not kept per
-        /// stage.
+        /// The undo snapshot of this stage.
         /// </summary>
-        private static PFC_L6562.PFCInputStage oldPFC = null;
+        private PFC_L6562.PFCInputStage oldPFC = null;
         CVdc_BUS m_vBus = null;
 
         #region Saver [IInputStage member]
@@ -77,12 +76,10 @@ namespace InputStage
                     oldPFC = m_pfc;
                     m_pfc = form.pfc;
                     
-                    // A new bus object is built only when the output voltage changed; otherwise
-                    // the undo snapshot is dropped, so undo does nothing.
+                    // A new bus object is built only when the output voltage changed; the undo
+                    // snapshot is kept either way.
                     if (oldPFC.Vout != m_pfc.Vout)
                         m_vBus = new CVdc_BUS(m_pfc.Vout);
-                    else
-                        oldPFC = null;
 
                     return true;
                 }

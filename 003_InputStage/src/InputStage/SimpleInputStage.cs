@@ -13,7 +13,7 @@ namespace InputStage
         protected Dictionary<string, ICircuitPartInfo> m_parts;
         CVdc_BUS m_vBus = null;
         /// <summary>
-        /// Listed in microfarads: 4.7e-6 prints as "4.7E-06 uF", not "4.7 uF".
+        /// In farads; listed with its prefix, 4.7e-6 as "4.7 μF".
         /// </summary>
         double m_cout = 4.7e-6;
 
@@ -63,7 +63,7 @@ namespace InputStage
             m_parts = new Dictionary<string, ICircuitPartInfo>();
             m_parts["Cout"] = new DynamicCircuitPartInfo(
                 "Capacitor", 
-                new InfoProvider(() => { return string.Format("{0} uF", m_cout); }),
+                new InfoProvider(() => { return CircuitPartValueFormatter.FormatValue(m_cout, "F"); }),
                 null);
         }
 

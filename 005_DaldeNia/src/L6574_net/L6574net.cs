@@ -164,7 +164,7 @@ namespace L6574_net
         #region private methods
         /// <summary>
         /// Orders candidates so devices without a dissipator come first; among those needing one,
-        /// the larger Rtca comes first. Remaining ties fall back to PmosDB.Compare, so lst[0] after
+        /// the larger Rtja comes first. Remaining ties fall back to PmosDB.Compare, so lst[0] after
         /// sorting is the device picked.
         /// </summary>
         static Comparison<PMosOP> am = delegate(PMosOP a, PMosOP b)

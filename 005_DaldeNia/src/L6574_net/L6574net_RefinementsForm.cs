@@ -1254,9 +1254,9 @@ namespace  L6574_net
 			m_net.UpdatePMos();
 			Show_PMos_Info();
 			UpdateLinkedPMOSResults();
-			// This runs after Show_PMos_Info, so this message replaces whatever that method set on
-			// labelPmos. An empty string clears the icon.
-			string errorMessage = m_net.IsNullPMOSSelected() ? "PMos selection failed." : "";
+			// This runs after Show_PMos_Info; a failed selection replaces the message that method set
+			// on labelPmos, otherwise that message stays.
+			string errorMessage = m_net.IsNullPMOSSelected() ? "PMos selection failed." : errorProvider1.GetError(labelPmos);
 
 			errorProvider1.SetError(labelPmos, errorMessage);
 		}

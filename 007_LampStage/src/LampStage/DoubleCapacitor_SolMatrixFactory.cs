@@ -29,6 +29,7 @@ namespace LampStage {
                 lValues[n] = lx;
                 ++n;
             }
+            Array.Resize(ref lValues, n);
 
             return _Create(inputs, lValues, m_cValuesFullRange);
         }
@@ -90,8 +91,8 @@ namespace LampStage {
                     // The smallest catalogue capacitor strictly larger than c2eq is selected.
                     for( ; i < fullSetC.Length && fullSetC[i] <= c2eq; ++i);
 
-                    // Not found
-                    if (i == fullSetC.Length) continue; // *****
+                    // Not found, or c2 is not below C1, so no series capacitor gives it
+                    if (i == fullSetC.Length || c2eq < 0) continue; // *****
 
                     // Elements with no capacitor large enough are dropped at this point.
                     c2eq = fullSetC[i]; // new second capacitor to add ;
@@ -103,7 +104,7 @@ namespace LampStage {
                     run.m_c = run0.m_c = combC; // run and run0 equivalent configurations
 
                     // check the new ph voltage gain
-                    ph.vout((Frequency)ele.m_s.Fph);
+                    if (ph.vout((Frequency)ele.m_s.Fph).value < inputs.m_lamp.Vign) continue;
                     run.vout((Frequency)ele.m_s.Fph);
 
                     // update the solution element with new C2 value

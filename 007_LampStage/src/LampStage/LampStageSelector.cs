@@ -125,8 +125,8 @@ namespace LampStage
   /// </summary>
   public    static bool IsGood(Solution s) { return (s.Frun <= s.Fign); }
   /// <summary>
-  /// When the minimum is good, bad solutions are never reasonable. Otherwise a solution must run at
-  /// least DeltaFreq above Min's running frequency.
+  /// When the minimum is good, bad solutions are never reasonable. A solution must also run less
+  /// than DeltaFreq above Min's running frequency.
   /// </summary>
   public    bool      IsRasonable   (Solution s) { return ((HasGood && !IsGood(s)) || !(s.Frun - Min.Frun < m_DeltaFreq)) ? false : true; }
   #endregion

@@ -159,6 +159,7 @@ A matrix will be created of all solutions over the lValues and cValues
 				for (double l = 0.0004; l <= LMax;
 				     l = Math.Round (l + 0.0001, 4), i++)
 					_lValues[i] = l;
+				Array.Resize (ref _lValues, i);
 
 				return _Create(inputs, _lValues, _cValues, sFactory);
 			}

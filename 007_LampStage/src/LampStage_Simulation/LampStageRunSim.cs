@@ -8,10 +8,10 @@ namespace LampStage_Simulation
         public int campioni_x_Periodo = 500;
         public int periodi_da_valutare = 100;
         /// <summary>
-        /// With -100 and 100 periods evaluated, the threshold in Run becomes zero or negative, so
-        /// every step is recorded.
+        /// Only the last two periods are recorded, so a quarter of the samples is the first
+        /// falling edge of the input.
         /// </summary>
-        public int periodi_da_visualizzare = -100;
+        public int periodi_da_visualizzare = -2;
         private double m_Frequenza;
         private double m_Periodo;
 

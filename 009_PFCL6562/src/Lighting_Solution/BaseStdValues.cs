@@ -180,6 +180,10 @@ namespace Lighting_Solution
                 }
             }
 
+            // Each step by ten leaves a rounding error, so 6.8e-9 would give 68.00000000000001;
+            // rounding to ten decimals brings an exact series value back onto its entry.
+            r = Math.Round(r, 10);
+
             return scale;
         }
         #endregion

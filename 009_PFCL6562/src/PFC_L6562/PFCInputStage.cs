@@ -169,11 +169,13 @@ namespace PFC_L6562
             UpdateParts();
         }
         /// <summary>
-        /// Fields keep their initializer defaults for any attribute missing from the XML. m_Q stays
-        /// null if there is no PFCStage node.
+        /// Fields keep their initializer defaults for any attribute missing from the XML; the
+        /// default design is built first, so the inductor and device exist before Load.
         /// </summary>
         public PFCInputStage(System.Xml.XmlNode xmlDesignData)
         {
+            m_Q = null_Q;
+            UpdateParts();
             Load(xmlDesignData);
         }
 
@@ -209,8 +211,8 @@ namespace PFC_L6562
             // the device changes.
             DefReqTurnOff = m_ReqTurnOff;
             LoadPMOS(xmlStage);
-            // m_inductor is a field of unshown type; UpdateParts afterwards rebuilds it through
-            // DesignInductor, passing the loaded design as the previous one.
+            // UpdateParts afterwards rebuilds m_inductor through DesignInductor, passing the loaded
+            // design as the previous one.
             m_inductor.Load(xmlStage);
             UpdateParts();
         }
@@ -247,7 +249,10 @@ namespace PFC_L6562
                             return;
                         }
                         else
+                        {
+                            m_AutoSelectPMOS = true;
                             SelectPMOS();
+                        }
                     }
                 }
         }
@@ -944,7 +949,7 @@ namespace PFC_L6562
         public double VMultMax
         {
             // The upper divider is made of two resistors of value Rh_id_1, hence 2*Rh_id_1.
-            get { return VinMin * Rl_id / (Rl_id + 2 * Rh_id_1) * MultSlopeMax; }
+            get { return VinMin * SQRT2 * Rl_id / (Rl_id + 2 * Rh_id_1) * MultSlopeMax; }
         }
 
         public double FswMin
