@@ -236,11 +236,8 @@ namespace InputStage
             // built again from this set.
             m_CSet = Cset;
             CalculateSolutions();
-            if (m_solList.Count == 0)
-                throw new Exception("No solulitions found within the FilterBasedInputStageDesigner class");
             CalculateLimits();
-            ApprossimateVdc();
-            m_ReqVr = m_currSol.Vr;
+            ReqVdc = m_ReqVdc;
         }
 
 
